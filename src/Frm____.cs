@@ -6,10 +6,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using ZnCommon.ZnClass;
-using ZnDatabaseConnection.ZnClass;
-using ZnHisInterface;
-using ZnybInterface;
-using ZnybInterface.MyClass;
 using QuaroRo.MyClass;
 
 namespace QuaroRo

@@ -5,17 +5,14 @@ using Iguojia.Model;
 using Iguojia.MyClass;
 using Iguojia.MyForm;
 using Iguojia.YlbzjjJsqd;
-using Iguojia.YlbzjjJsqd.zy;
 using WeifenLuo.WinFormsUI.Docking;
 using ZnCommon.MyDataConnection;
 using ZnCommon.ZnClass;
-using ZnCommon.ZnInterface;
 using ZnDatabaseConnection;
 using ZnDatabaseConnection.ZnProgressBar;
 using ZnybInterface.MainClass;
 using ZnybInterface.MainFrm;
 using QuaroRo.MyFrm;
-using QuaroRo.MyInterface;
 
 namespace QuaroRo.MyClass
 {
@@ -300,7 +297,7 @@ namespace QuaroRo.MyClass
         #region 医疗服务项目目录下载(I1305)
         private void B医疗服务项目目录下载_Click(object sender, System.EventArgs e)
         {
-            LoadMenu.LoadDockForm(new Frm医保信息下载("医疗服务项目目录下载", "GZ_YBXM", "YKA001='医疗服务目'", _hisClass.I1305, ""), "医疗服务项目目录下载");
+            LoadMenu.LoadDockForm(new Frm医保信息下载("医疗服务项目目录下载", "GZ_YBXM", "YKA001='医疗服务项目'", _hisClass.I1305, ""), "医疗服务项目目录下载");
         }
 
         #endregion
@@ -432,6 +429,7 @@ namespace QuaroRo.MyClass
         #region 费用结算对总账(I5105)
         private void B费用结算对总账_Click(object sender, System.EventArgs e)
         {
+            _hisClass.I5105();
         }
         #endregion
 
