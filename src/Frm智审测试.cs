@@ -26,7 +26,7 @@ namespace QuaroRo
             InitializeComponent();
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void Frm智审测试_Load(object sender, EventArgs e)
         {
            
         }
@@ -209,7 +209,7 @@ namespace QuaroRo
             this.Controls.Add(this.panel1);
             this.Name = "Frm智审测试";
             this.Text = "Frm智审测试";
-            this.Load += new EventHandler(this.Form1_Load);
+            this.Load += new EventHandler(this.Frm智审测试_Load);
             this.splitContainer1.Panel1.ResumeLayout(false);
             this.splitContainer1.Panel1.PerformLayout();
             this.splitContainer1.Panel2.ResumeLayout(false);
