@@ -15,7 +15,7 @@ namespace QuaroRo.MyClass
         /// One shared interface instance serves all uploads. It is built once, with the runner
         /// typed to I9001Model, while each call passes its own runner as well.
         /// </summary>
-        private static readonly Iguojia.MyClass.InterfaceMethod _interfaceMethod = new Iguojia.MyClass.InterfaceMethod(new Iguojia.MyClass.InterfaceMethod.Func_EventHandler<Iguojia.Model.I9001Model>(Iguojia.MyClass.IguojiaPublic.Run<Iguojia.Model.I9001Model>));
+        private static readonly Iguojia.MyClass.InterfaceMethod _interfaceMethod = new Iguojia.MyClass.InterfaceMethod(Iguojia.MyClass.IguojiaPublic.Run<Iguojia.Model.I9001Model>);
         #region 上传
 
         /// <summary>
