@@ -270,7 +270,7 @@ namespace QuaroRo.MyClass
         }
         #endregion
 
-        #region 西药西药目录下载(I1301)
+        #region 西药中成药目录下载(I1301)
         private void B西药中成药目录下载_Click(object sender, System.EventArgs e)
         {
             // All drug, herbal, preparation, service and consumable catalogues share GZ_YBXM and
@@ -391,10 +391,10 @@ namespace QuaroRo.MyClass
         private static void Bby_Click(object sender, System.EventArgs e)
         {
             //获取药品信息表
-            var drs = _runsqlcommon.GetDataTableSql("select * from yp_ypxxb where  YP_SY =" + MySql.SqlBit(true) + " and yp_ypbm is not null and yp_ypbm<>''", "yp_ypxxb");
+            var dtYpxxb = _runsqlcommon.GetDataTableSql("select * from yp_ypxxb where  YP_SY =" + MySql.SqlBit(true) + " and yp_ypbm is not null and yp_ypbm<>''", "yp_ypxxb");
             // The count is held as a decimal so that value / sum below divides without truncating;
             // with two int operands the percentage would stay 0 until the last row.
-            decimal sum = drs.Rows.Count;
+            decimal sum = dtYpxxb.Rows.Count;
             // When no drug qualifies, the user gets a message and no progress bar is created.
             if (sum == 0)
             {
@@ -403,15 +403,15 @@ namespace QuaroRo.MyClass
             }
             var progressBar = new MyProgressBar();
             var value = 0;
-            foreach (DataRow dr in drs.Rows)
+            foreach (DataRow dr in dtYpxxb.Rows)
             {
                 // The drug code is spliced into the SQL text, so each single quote is doubled to
                 // keep the literal closed. Only the first matching GZ_YBXM row is used, and drugs
                 // with no match are skipped without a message.
-                var dtablega005 = _runsqlcommon.GetDataTableSql("select * from GZ_YBXM where yka002='" + ZnGeneral.GetValueString(dr["yp_ypbm"]).Replace("'", "''") + "'", "GZ_YBXM");
-                if (dtablega005.Rows.Count > 0)
+                var dtYbxm = _runsqlcommon.GetDataTableSql("select * from GZ_YBXM where yka002='" + ZnGeneral.GetValueString(dr["yp_ypbm"]).Replace("'", "''") + "'", "GZ_YBXM");
+                if (dtYbxm.Rows.Count > 0)
                 {
-                    var drgz = dtablega005.Rows[0];
+                    var drgz = dtYbxm.Rows[0];
                     _hisClass.I3301(dr, drgz);
                 }
                 value++;
